@@ -53,7 +53,7 @@ public class GameTests
     }
 
     [Fact]
-    public void OnlyAnUntappedBusInTheDeadlyZoneEndsTheGame()
+    public void OnlyAnUntappedBusEndsTheGameWhichKeepsTheBest()
     {
         PlayerPrefs.SetInt("highscore", 0);
         Play(4);
