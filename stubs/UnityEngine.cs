@@ -183,8 +183,9 @@ public static class Engine
             routines.Remove(r);
             Run(r.routine);
         }
-        foreach (var a in Solid())
-            foreach (var b in Solid().Where(b => a != b && Math.Abs(a.transform.position.x - b.transform.position.x) <= 1 && seen.Add((a, b))))
+        var solid = Solid();
+        foreach (var a in solid)
+            foreach (var b in solid.Where(b => a != b && Math.Abs(a.transform.position.x - b.transform.position.x) <= 1 && seen.Add((a, b))))
                 a.Send("OnTriggerEnter2D", b.GetComponent<BoxCollider2D>());
     }
 
