@@ -13,6 +13,6 @@ public class HighScore : MonoBehaviour
     /// </summary>
     public void Update()
     {
-        theText.text = RuntimeServices.op_Addition("Nilai tertinggi kamu adalah: ", (object)PlayerPrefs.GetInt("highscore"));
+        theText.text = RuntimeServices.op_Addition("Nilai tertinggi kamu adalah: ", PlayerPrefs.GetInt("highscore"));
     }
 }

@@ -18,7 +18,7 @@ public class Score : MonoBehaviour
     /// </summary>
     public void Update()
     {
-        scoreTxt.text = RuntimeServices.op_Addition(String.Empty, (object)score);
+        scoreTxt.text = RuntimeServices.op_Addition(String.Empty, score);
         PlayerPrefs.SetInt("score", score);
     }
 
