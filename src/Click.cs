@@ -22,12 +22,12 @@ public class Click : MonoBehaviour
     {
         // Score.plus is found by name, and DontRequireReceiver means renaming it silently stops
         // scoring.
-        UnityEngine.GameObject.Find("Scripts").GetComponent<Score>().SendMessage("plus", SendMessageOptions.DontRequireReceiver);
+        GameObject.Find("Scripts").GetComponent<Score>().SendMessage("plus", SendMessageOptions.DontRequireReceiver);
         GetComponent<SpriteRenderer>().enabled = false;
         GetComponent<BoxCollider2D>().enabled = false;
         UnityEngine.Object.Destroy(shadow);
         plus.SetActive(true);
-        yield return new UnityEngine.WaitForSeconds(1f);
+        yield return new WaitForSeconds(1f);
         UnityEngine.Object.Destroy(gameObject);
     }
 
@@ -35,6 +35,6 @@ public class Click : MonoBehaviour
     {
         // Only a collider tagged "die" ends the game.
         if (child.gameObject.tag == "die")
-            UnityEngine.GameObject.Find("Scripts").GetComponent<Timing>().isDie = true;
+            GameObject.Find("Scripts").GetComponent<Timing>().isDie = true;
     }
 }

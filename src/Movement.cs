@@ -21,6 +21,6 @@ public class Movement : MonoBehaviour
     public void Update()
     {
         // Moves along the object's own right axis.
-        transform.Translate(UnityEngine.Vector3.right * speed * Time.deltaTime);
+        transform.Translate(Vector3.right * speed * Time.deltaTime);
     }
 }

@@ -40,7 +40,7 @@ public class Timing : MonoBehaviour
             GameOverUI.SetActive(true);
             displayScore.text = RuntimeServices.op_Addition("Skor kamu adalah ", PlayerPrefs.GetInt("score"));
             // Muting the listener keeps audio silent while the game-over panel is shown.
-            UnityEngine.GameObject.Find("Main Camera").GetComponent<AudioListener>().enabled = false;
+            GameObject.Find("Main Camera").GetComponent<AudioListener>().enabled = false;
             if (k > l)
                 PlayerPrefs.SetInt("highscore", k);
         }
