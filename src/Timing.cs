@@ -20,13 +20,13 @@ public class Timing : MonoBehaviour
     }
 
     /// <summary>
-    /// k and l are read before the check, so the best score is replaced only when this run beats
-    /// it.
+    /// score and highScore are read before the check, so the best score is replaced only when this
+    /// run beats it.
     /// </summary>
     public void Update()
     {
-        int k = PlayerPrefs.GetInt("score");
-        int l = PlayerPrefs.GetInt("highscore");
+        int score = PlayerPrefs.GetInt("score");
+        int highScore = PlayerPrefs.GetInt("highscore");
         if (!isDie)
         {
             // deltaTime is itself scaled, so the speed grows exponentially: realTime is about
@@ -41,8 +41,8 @@ public class Timing : MonoBehaviour
             displayScore.text = RuntimeServices.op_Addition("Skor kamu adalah ", PlayerPrefs.GetInt("score"));
             // Muting the listener keeps audio silent while the game-over panel is shown.
             GameObject.Find("Main Camera").GetComponent<AudioListener>().enabled = false;
-            if (k > l)
-                PlayerPrefs.SetInt("highscore", k);
+            if (score > highScore)
+                PlayerPrefs.SetInt("highscore", score);
         }
     }
 }
