@@ -31,10 +31,10 @@ public class Click : MonoBehaviour
         UnityEngine.Object.Destroy(gameObject);
     }
 
-    public void OnTriggerEnter2D(Collider2D child)
+    public void OnTriggerEnter2D(Collider2D other)
     {
         // Only a collider tagged "die" ends the game.
-        if (child.gameObject.tag == "die")
+        if (other.gameObject.tag == "die")
             GameObject.Find("Scripts").GetComponent<Timing>().isDie = true;
     }
 }
