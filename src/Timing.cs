@@ -38,7 +38,7 @@ public class Timing : MonoBehaviour
         {
             Time.timeScale = 0f;
             GameOverUI.SetActive(true);
-            displayScore.text = RuntimeServices.op_Addition("Skor kamu adalah ", PlayerPrefs.GetInt("score"));
+            displayScore.text = RuntimeServices.op_Addition("Skor kamu adalah ", score);
             // Muting the listener keeps audio silent while the game-over panel is shown.
             GameObject.Find("Main Camera").GetComponent<AudioListener>().enabled = false;
             if (score > highScore)
